@@ -231,6 +231,8 @@ public class FishPlayerControler : MonoBehaviour
             {
                 UpFishLevel();
             }
+
+            Swipe();
         }
     }
     /// <summary>

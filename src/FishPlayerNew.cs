@@ -115,11 +115,10 @@ public class FishPlayerNew : MonoBehaviour
             origin = new Vector2(Object_Pos.x, Object_Pos.y);
         }
 
-        // Facing flips only when x changes between frames, and an unchanged x keeps the current
-        // facing. The collider offsets swap with it so the hit boxes match the mirrored fish.
+        // FishPlayerScript on the same object turns the fish when x changes between frames; here
+        // only the collider offsets follow, so the fish is not turned twice.
         if (transform.position.x < positionPrev.x && !quayDau)
         {
-            transform.Rotate(new Vector3(0, 180, 0));
             quayDau = true;
             BoxCollider2D BoxCollider = gameObject.GetComponent<Collider2D>() as BoxCollider2D;
             BoxCollider.offset = new Vector2(centerXNguoc, BoxCollider.offset.y);
@@ -128,7 +127,6 @@ public class FishPlayerNew : MonoBehaviour
         }
         if (transform.position.x > positionPrev.x && quayDau)
         {
-            transform.Rotate(new Vector3(0, 180, 0));
             quayDau = false;
             BoxCollider2D BoxCollider = gameObject.GetComponent<Collider2D>() as BoxCollider2D;
             BoxCollider.offset = new Vector2(centerXXuoi, BoxCollider.offset.y);

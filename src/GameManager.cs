@@ -263,8 +263,7 @@ public class GameManager : MonoBehaviour {
 
 			//choi xong thi cong xu
 			if(GameObject.Find("Player") && !endGame){
-				// The saved total gains this round's score here and again in SetScoreEndGame, so
-				// each win adds it twice.
+				// The saved total gains this round's score here, once.
 				int tmpScore = GameObject.Find("Player").GetComponent<HealthScript>().scores + PlayerPrefs.GetInt("Score");
 				PlayerPrefs.SetInt("Score", tmpScore);
 			}
@@ -378,7 +377,7 @@ public class GameManager : MonoBehaviour {
 
 
 	/// <summary>
-	/// Adds the round score to the saved total; Check has already added it once before this call.
+	/// Works out the new total; Check has already saved the round score, so nothing is added here.
 	/// </summary>
 	void SetScoreEndGame(){
 		int level = PlayerPrefs.GetInt("level");
@@ -386,7 +385,6 @@ public class GameManager : MonoBehaviour {
 
 		int totalScores = currentScores+GameObject.Find("Player").GetComponent<HealthScript>().scores;
 
-		PlayerPrefs.SetInt("Score", totalScores);
 
 
 

@@ -13,19 +13,17 @@ public class HoaSangScript : MonoBehaviour {
 	public Vector2 velocity;
 
 	void Start () {
-		// Both bounds are divided by 100, so with maxX 6.5 and maxY 6 the first target lies within
-		// ±0.065 by ±0.06 of the origin.
-		taget=new Vector3(Random.Range(-maxX,maxX)/100,Random.Range(-maxY,maxY)/100);
+		// The first target lies within ±maxX by ±maxY of the origin.
+		taget=new Vector3(Random.Range(-maxX,maxX),Random.Range(-maxY,maxY));
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
-		// A new target is chosen once within 0.5 units. It uses the same /100 ranges, so targets
-		// always stay near the origin.
+		// A new target within the same bounds is chosen once within 0.5 units.
 		if (Vector2.Distance(transform.position, taget) < 0.5f)
 		{
-			taget=new Vector3(Random.Range(-maxX,maxX)/100,Random.Range(-maxY,maxY)/100,transform.position.z);
+			taget=new Vector3(Random.Range(-maxX,maxX),Random.Range(-maxY,maxY),transform.position.z);
 		}
 		Vector2 v = new Vector2(this.transform.position.x, this.transform.position.y);
 

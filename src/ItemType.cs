@@ -1,0 +1,11 @@
+/// <summary>
+/// In AddFish's item-index order.
+/// </summary>
+public enum ItemType {
+	STARFISH,
+	PROTECT,
+	UPSPEED,
+	UPLEVEL,
+	HUNTTING,
+	MUSHROOM
+}

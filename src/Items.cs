@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Items : MonoBehaviour {
+	public ItemType type;
+}

@@ -1,0 +1,5 @@
+public enum StateFishPlayer {
+	DEFAULT,
+	TUTORIAL,
+	LOSE
+}
