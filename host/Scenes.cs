@@ -153,6 +153,9 @@ public static class Scenes
         game.maxScores = MaxScore;
         var social = Go("MySocial").AddComponent<MySocial>();
         social.shareTexture = new Texture2D(2, 2, TextureFormat.RGB24, false);
+        Btn("btShareScreenshot", social.gameObject, social.ShareScreehshot);
+        Btn("btShareFB", social.gameObject, social.ShareFB);
+        Btn("btShareTwitter", social.gameObject, social.postTwitter);
 
         Anim(Go("WinPopup"), "show");
         var complete = Go("PopupGameComplete");

@@ -325,10 +325,7 @@ public class JobTests : GameTest
         var social = Get<MySocial>("MySocial");
         social.postFace();
         Assert.True(Printed("Facebook share: " + MyConstan.linkApp + " | " + MyConstan.nameGame));
-        social.ShareFB();
-        social.ShareScreehshot();
-        social.postTwitter();
-        Do("run 0.1");
+        Do("press btShareFB", "press btShareScreenshot", "press btShareTwitter", "run 0.1");
         Assert.DoesNotContain(EngineHost.Output, line => line.StartsWith("Exception"));
         Assert.StartsWith("Große Fische", Caption(social));
     }
