@@ -286,6 +286,9 @@ public class RuleTests : GameTest
         Do("run 0.5");
         Assert.Null(Obj("PopupShowAdGetLife"));
         Assert.True(Game.endGame);
+        Do("press btOverMenu");
+        Assert.Equal("Begin", Scene);
+        Assert.False(Printed("Ad shown: default"));
     }
 
     [Fact]
