@@ -97,7 +97,7 @@ public static class Commands
     /// The value of a public field or property of a component on an active object.
     public static object Get(string objectName, string componentName, string member)
     {
-        Type type = typeof(Scenes).Assembly.GetType(componentName) ?? typeof(GameManager).Assembly.GetType(componentName)
+        Type type = typeof(GameManager).Assembly.GetType(componentName)
             ?? typeof(GameObject).Assembly.GetType("UnityEngine." + componentName) ?? typeof(Button).Assembly.GetType("UnityEngine.UI." + componentName);
         if (type == null)
         {

@@ -111,4 +111,15 @@ public abstract class GameTest
         Get<AddItems>("AddItems").numberBombItem = 0;
         Get<AddItemSpeed>("AddItemSpeed").timeDelayAdd = 1000;
     }
+
+    /// <summary>
+    /// A calm level won with two lives at the max score, then run for the given seconds.
+    /// </summary>
+    protected static void WinCalmLevel(int level, string seconds)
+    {
+        CalmLevel(level);
+        Player.lifes = 2;
+        Player.scores = Scenes.MaxScore;
+        Do("run " + seconds);
+    }
 }

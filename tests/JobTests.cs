@@ -283,10 +283,7 @@ public class JobTests : GameTest
     public void LevelCompletePopup()
     {
         PlayerPrefs.SetInt("level", 3);
-        CalmLevel(3);
-        Player.lifes = 2;
-        Player.scores = 300;
-        Do("run 2.5");
+        WinCalmLevel(3, "2.5");
         Assert.NotNull(Obj("PopupGameComplete"));
         Assert.Equal(30, PlayerPrefs.GetInt("coin"));
         Assert.Equal("Get 30 coin", Get<Text>("textCompleteCoin").text);

@@ -249,17 +249,11 @@ public class RuleTests : GameTest
     public void LevelIsRaisedOnlyFromTheHighestAndNeverPast40()
     {
         PlayerPrefs.SetInt("level", 5);
-        CalmLevel(3);
-        Player.lifes = 2;
-        Player.scores = 300;
-        Do("run 0.5");
+        WinCalmLevel(3, "0.5");
         Assert.True(Game.endGame);
         Assert.Equal(5, PlayerPrefs.GetInt("level"));
         PlayerPrefs.SetInt("level", 40);
-        CalmLevel(40);
-        Player.lifes = 2;
-        Player.scores = 300;
-        Do("run 0.5");
+        WinCalmLevel(40, "0.5");
         Assert.True(Game.endGame);
         Assert.Equal(40, PlayerPrefs.GetInt("level"));
     }
@@ -308,19 +302,14 @@ public class RuleTests : GameTest
     [Fact]
     public void CompletePopupMapMoreAndRatePromptLevels()
     {
-        CalmLevel(4);
-        Player.lifes = 2;
-        Player.scores = 300;
-        Do("run 2.5");
+        WinCalmLevel(4, "2.5");
         Assert.NotNull(Obj("PopupGameComplete"));
         Assert.Null(Obj("rateObj"));
         Do("press btCompleteMore");
         Assert.Equal("QuangCao", Scene);
         Assert.True(Printed("Analytics: Click More"));
-        CalmLevel(4);
-        Player.lifes = 2;
-        Player.scores = 300;
-        Do("run 2.5", "press btCompleteMap");
+        WinCalmLevel(4, "2.5");
+        Do("press btCompleteMap");
         Assert.Equal("MapLoading2", Scene);
         Assert.True(Printed("Ad shown: default"));
     }
