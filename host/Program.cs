@@ -78,6 +78,10 @@ public static class Commands
                 case "get":
                     Console.WriteLine(word[1] + "." + word[2] + "." + word[3] + " = " + Show(Get(word[1], word[2], word[3])));
                     break;
+                case "ads":
+                    UnityEngine.Advertisements.Advertisement.ready = word[1] == "on";
+                    Console.WriteLine("ads " + (word[1] == "on" ? "ready" : "not ready"));
+                    break;
                 case "prefs":
                     string file = Path.Combine(AppContext.BaseDirectory, "playerprefs.txt");
                     Console.Write(File.Exists(file) ? File.ReadAllText(file) : "");

@@ -16,7 +16,7 @@ public static class Scenes
         EngineHost.RegisterScene("MapLoading2", Map);
         EngineHost.RegisterScene("SceneOption", Option);
         EngineHost.RegisterScene("QuangCao", QuangCao);
-        EngineHost.RegisterScene("Tutorial", () => { });
+        EngineHost.RegisterScene("Tutorial", Tutorial);
         for (int i = 1; i <= 40; i++)
         {
             int level = i;
@@ -32,12 +32,18 @@ public static class Scenes
         Menu();
         var menu = Go("MenuBegin");
         var scroll = Go("scrollLanguage", menu);
-        scroll.AddComponent<DynamicScrollView>().iconFlags = Sprites("flag", 19);
+        var languages = scroll.AddComponent<DynamicScrollView>();
+        languages.iconFlags = Sprites("flag", 19);
         var begin = menu.AddComponent<MenuBeginScript>();
         begin.scrollLanguage = scroll;
         begin.popupShareFace = Go("popupShareFace", menu);
         begin.popupShareFace.SetActive(false);
-        begin.btSetLanguage = Btn("btSetLanguage", menu);
+        begin.btSetLanguage = languages.btSetLanguage = Btn("btSetLanguage", menu);
+        for (int i = 0; i < languages.iconFlags.Length; i++)
+        {
+            int index = i;
+            Btn("btLanguage" + i, scroll, () => languages.ChooseLanguage(index)).image.sprite = languages.iconFlags[i];
+        }
         begin.btCloseLanguage = Btn("btCloseLanguage", scroll);
         begin.btShareFace = Btn("btShareFace", menu, begin.ShareFace);
         Btn("btPlay", menu, begin.PlayGame);
@@ -46,6 +52,13 @@ public static class Scenes
         Btn("btRate", menu, begin.ClickRate);
         Btn("btTutorial", menu, begin.Tutorial);
         Btn("btInviteFace", menu, begin.ClickInviteFace);
+    }
+
+    /// No script of its own: a blank screen with a home button.
+    static void Tutorial()
+    {
+        Menu();
+        SpriteButton("btTutorialHome", null, -7, 4).AddComponent<MenuMapLoading>().numberButton = 0;
     }
 
     static void Map()
@@ -124,6 +137,8 @@ public static class Scenes
         var scoreFish = ScoreFishPrefab();
 
         var player = Go("Player");
+        // HealthScript.Awake makes it 0.28 (scaleWold 0.7), below every first-growth scale.
+        player.transform.localScale = Vector3.one * 0.4f;
         FishBody(player, 3, scoreFish, false).GetComponent<Animator>().parameterNames = new[] { "dopmoi", "die" };
         var health = player.GetComponent<HealthScript>();
         health.timeLifeDelay = 3;
@@ -285,7 +300,7 @@ public static class Scenes
 
     /// The spawner by level, as HealthScript's tables name it, filled with plain level data: the
     /// player (level 3) eats kinds 1 and 2, grows past kind 3 at a third of the max score and past
-    /// kind 4 at two thirds.
+    /// kind 4 at two thirds. Kind 1 is thorny on even levels.
     static void Spawner(int level, Transform scoreFish, Material lightMaterial)
     {
         Type type = level <= 2 ? typeof(AddFishLevel1) : level <= 4 ? typeof(AddFishLevel2)
@@ -301,7 +316,9 @@ public static class Scenes
         int[] levels = { 1, 2, 4, 6, 8 };
         for (int i = 1; i <= 5; i++)
         {
-            Set(spawner, "fishPrefab" + i, FishPrefab("fish" + i, levels[i - 1], scoreFish));
+            Transform prefab = FishPrefab("fish" + i, levels[i - 1], scoreFish);
+            prefab.GetComponent<HealthScript>().isCaGai = i == 1 && level % 2 == 0;
+            Set(spawner, "fishPrefab" + i, prefab);
             Set(spawner, "numberFish" + i, counts[i - 1]);
             Set(spawner, "scoreFish" + i, levels[i - 1]);
             Set(spawner, "speed" + i, 1.5f);

@@ -248,7 +248,7 @@ public class HealthScript : MonoBehaviour {
 				}
 				// The prey is the player itself, so it loses a life instead of being destroyed.
 				// timeLifeDelayNow > 0 means the player is still in its grace period after the
-				// last hit, so the hit is ignored.
+				// last hit, so the hit is ignored: the branch below is for other fish only.
 				if (this.gameObject.name.CompareTo ("Player") == 0 && timeLifeDelayNow <= 0) {
 					// Respawn at the origin, keeping z so the player stays on its depth layer. The
 					// movement target is set below the origin.
@@ -265,7 +265,7 @@ public class HealthScript : MonoBehaviour {
 					if (PlayerPrefs.GetInt ("sound_fx") == 1) {
 						SoundEffectsHelper.Instance.MakeBiDopSound ();
 					}
-				} else if (!die) {
+				} else if (!die && this.gameObject.name.CompareTo ("Player") != 0) {
 					die = true;
 					if (objectMe.name.CompareTo ("Player") == 0) {
 						die1 = true;

@@ -98,6 +98,16 @@ public abstract class GameTest
     }
 
     /// <summary>
+    /// A fish of the given kind with its head put on the player.
+    /// </summary>
+    protected static GameObject FishHeadOnPlayer(int kind)
+    {
+        GameObject fish = Fish(kind, 0, 0);
+        fish.transform.position += Obj("Player").transform.position - fish.transform.Find("dau").position;
+        return fish;
+    }
+
+    /// <summary>
     /// A free-roam level with its sea emptied, so that only the fish a test places swim in it.
     /// </summary>
     protected static void CalmLevel(int level)

@@ -40,6 +40,11 @@ public class JobTests : GameTest
         Assert.NotNull(Obj("scrollLanguage"));
         Do("press btCloseLanguage");
         Assert.Null(Obj("scrollLanguage"));
+        Assert.Equal(4, PlayerPrefs.GetInt("Language"));
+        Do("press btSetLanguage", "press btLanguage5");
+        Assert.Null(Obj("scrollLanguage"));
+        Assert.Equal(5, PlayerPrefs.GetInt("Language"));
+        Assert.Equal("flag5", Get<Button>("btSetLanguage").image.sprite.name);
         Do("press btPlay", "run 0.2");
         Assert.Equal("Begin", Scene);
         Do("run 0.2");
@@ -180,6 +185,7 @@ public class JobTests : GameTest
     public void EatingAndGrowing()
     {
         Load("Level3");
+        Assert.Equal(0.28f, Obj("Player").transform.localScale.x, 3);
         var spawner = Get<AddFishLevel2>("AddFish");
         spawner.numberFish2 = spawner.numberFish3 = spawner.numberFish4 = 0;
         Do("run 0.3");
@@ -211,7 +217,7 @@ public class JobTests : GameTest
         CalmLevel(3);
         Player.scores = 150;
         Obj("Player").transform.position = new Vector3(2, 1, -1);
-        Fish(4, 2, 1);
+        FishHeadOnPlayer(4);
         RunUntil(() => Player.lifes < 3);
         Assert.Equal(2, Player.lifes);
         Assert.Equal(100, Player.scores);

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
@@ -12,8 +11,7 @@ public class RuleTests : GameTest
 {
     static void Hit(int kind)
     {
-        Vector3 at = Obj("Player").transform.position;
-        GameObject fish = Fish(kind, at.x, at.y);
+        GameObject fish = FishHeadOnPlayer(kind);
         Do("run 0.05");
         Object.Destroy(fish);
         Do("run 0.05");
@@ -32,7 +30,8 @@ public class RuleTests : GameTest
         Assert.Equal("Tutorial", Scene);
         Assert.True(Printed("Ad shown: default"));
         Assert.True(Printed("Analytics: Click Tutorial"));
-        Load("Begin");
+        Do("tap btTutorialHome");
+        Assert.Equal("Begin", Scene);
         Do("press btOption");
         Assert.Equal("SceneOption", Scene);
         Assert.True(Printed("Analytics: Click Option"));
@@ -133,8 +132,10 @@ public class RuleTests : GameTest
         Hit(4);
         Assert.Equal(2, Player.lifes);
         Assert.Equal(200, Player.scores);
+        Do("run 0.5");
         Hit(4);
         Assert.Equal(2, Player.lifes);
+        Assert.False(Printed("Exception"));
         Do("run 3.5");
         Player.scores = 50;
         Hit(4);
@@ -151,11 +152,12 @@ public class RuleTests : GameTest
     [Fact]
     public void ThornyFishCostPoints()
     {
-        CalmLevel(3);
+        CalmLevel(4);
         Player.scores = 50;
-        FishAtHead(1).GetComponent<HealthScript>().isCaGai = true;
+        FishAtHead(1);
         Do("run 0.05");
         Assert.Equal(40, Player.scores);
+        Assert.Equal(3, Player.lifes);
     }
 
     [Fact]
@@ -291,11 +293,14 @@ public class RuleTests : GameTest
         CalmLevel(3);
         Player.lifes = 0;
         Do("run 0.5");
-        Advertisement.ready = false;
-        Do("press btReviveVideo");
+        Do("ads off", "press btReviveVideo");
         Assert.NotNull(Obj("popupCheckInternet"));
         Assert.True(Game.endGame);
+        Assert.Equal(0, Player.lifes);
         Assert.Equal(1, Time.timeScale);
+        Do("press btCloseCheckInternet", "press btOverVideo");
+        Assert.NotNull(Obj("popupCheckInternet"));
+        Assert.Equal(0, PlayerPrefs.GetInt("coin"));
         Assert.False(Printed("Ad shown"));
     }
 
