@@ -79,8 +79,9 @@ public static class Commands
                     Console.WriteLine(word[1] + "." + word[2] + "." + word[3] + " = " + Show(Get(word[1], word[2], word[3])));
                     break;
                 case "ads":
-                    UnityEngine.Advertisements.Advertisement.ready = word[1] == "on";
-                    Console.WriteLine("ads " + (word[1] == "on" ? "ready" : "not ready"));
+                    UnityEngine.Advertisements.Advertisement.ready = word[1] != "off";
+                    UnityEngine.Advertisements.Advertisement.result = word[1] == "skip" ? UnityEngine.Advertisements.ShowResult.Skipped : UnityEngine.Advertisements.ShowResult.Finished;
+                    Console.WriteLine("ads " + (word[1] == "off" ? "not ready" : word[1] == "skip" ? "ready, skipped" : "ready"));
                     break;
                 case "prefs":
                     string file = Path.Combine(AppContext.BaseDirectory, "playerprefs.txt");

@@ -69,13 +69,14 @@ public class FishPlayerControler : MonoBehaviour
 
     /// <summary>
     /// Shows the next fish form and hides the previous one; at the last form it does nothing.
+    /// While hunting the boss form stays the only one shown; HideBoss shows the form at its end.
     /// </summary>
     public void UpFishLevel()
     {
         if (indexFish < fishs.Length-1)
         {
             indexFish++;
-            fishs[indexFish].SetActive(true);
+            fishs[indexFish].SetActive(!isHunting);
             if (indexFish > 0)
             {
                 fishs[indexFish - 1].SetActive(false);
@@ -171,7 +172,7 @@ public class FishPlayerControler : MonoBehaviour
         {
             timeUpSpeedNow--;
         }
-        else if(timeBossNow<=0 && Time.timeScale>1)
+        else if(timeUpSpeedNow<=0 && Time.timeScale>1)
         {
           Time.timeScale = 1f;
             speedEffect.SetActive(false);
@@ -341,7 +342,7 @@ public class FishPlayerControler : MonoBehaviour
                 textTimeProtect.text = timeProtectNow.ToString();
             }
         }
-        else if(timeBossNow <= 0 && isProtect==true)
+        else if(timeProtectNow <= 0 && isProtect==true)
         {
             protect.SetActive(false);
             isProtect = false;

@@ -55,11 +55,11 @@ public class FishPlayerNew : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The boost timer counts down every frame. Once it reaches zero, a set isUpSpeed is
+        // The boost timer counts down in scaled time. Once it reaches zero, a set isUpSpeed is
         // cleared a single time and speed is divided by 1.5.
         if (timeUpSpeed > 0)
         {
-            timeUpSpeed -= Time.fixedDeltaTime;
+            timeUpSpeed -= Time.deltaTime;
         }
         else if (isUpSpeed)
         {

@@ -52,11 +52,11 @@ public class FishPlayerScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The boost timer counts down every frame. Once it reaches zero, a set isUpSpeed is
+        // The boost timer counts down in scaled time. Once it reaches zero, a set isUpSpeed is
         // cleared a single time and speed is divided by 1.5.
         if (timeUpSpeed > 0)
         {
-            timeUpSpeed -= Time.fixedDeltaTime;
+            timeUpSpeed -= Time.deltaTime;
         }
         else if (isUpSpeed)
         {
@@ -80,12 +80,12 @@ public class FishPlayerScript : MonoBehaviour
             // 1000).
             if (PlayerPrefs.GetInt("typeControler") == 1)
             {
-                if (touchPointTransform.gameObject)
+                if (touchPointTransform)
                 {
                     touchPointTransform.position = new Vector3(Object_Pos.x, Object_Pos.y, 0);
                 }
             }
-            else
+            else if (touchPointTransform)
             {
                 touchPointTransform.position = new Vector3(1000, 1000, 0);
             }

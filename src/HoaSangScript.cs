@@ -59,10 +59,9 @@ public class HoaSangScript : MonoBehaviour {
 	}
 	private Vector2 TruncateVector(Vector2 a, float maxLength)
 	{
-		float maxLengthSquared = a.SqrMagnitude();
-		float scaling = maxLength / maxLengthSquared;
+		float length = a.magnitude;
+		float scaling = maxLength / length;
 		scaling = (scaling < 1.0f ? scaling : 1.0f);
-		a.Normalize();
 		a.x = a.x * scaling;
 		a.y = a.y * scaling;
 		return a;

@@ -26,9 +26,9 @@ public class MenuBeginScript : MonoBehaviour {
 		btSetLanguage.onClick.AddListener(ClickBtSetLanguage);
 		btCloseLanguage.onClick.AddListener(ClickCloseSetLanguage);
 		myLanguage=Application.systemLanguage;
-		// Index 0 is the Chinese choice but also reads as unset. A stored 0 is re-derived from the
-		// system language on every Start.
-		if(PlayerPrefs.GetInt("Language")==0){
+		// Only a language never saved is derived from the system language; a stored 0 is the
+		// Chinese choice and stays.
+		if(!PlayerPrefs.HasKey("Language")){
 			SetDefaultLanguage();
 		}
 		// hien thi icon language

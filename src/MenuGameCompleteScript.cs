@@ -100,8 +100,8 @@ public class MenuGameCompleteScript : MonoBehaviour {
 		btShare.gameObject.SetActive(false);
 	}
 	public void ClickVideo(){
-		// ShowVideoRewardSuccess repeats this check. It credits the 100 coins in the same call
-		// that requests the video.
+		// ShowVideoRewardSuccess repeats this check. It credits the 100 coins once the video is
+		// finished.
 		if (ShowAdsManager.instance.CheckShowRewardAds ()) {
 			ShowVideoRewardSuccess ();
 		}
@@ -114,10 +114,11 @@ public class MenuGameCompleteScript : MonoBehaviour {
 	}
 	public void ShowVideoRewardSuccess(){
 		if (ShowAdsManager.instance.CheckShowRewardAds ()) {
-			ShowAdsManager.instance.ShowVideoGetCoin();
-			CoinManager.instance.UpdateCoin(100);
-			coin+=100;
-			textCoin.text="Get "+coin.ToString()+" coin";
+			ShowAdsManager.instance.ShowVideoGetCoin(() => {
+				CoinManager.instance.UpdateCoin(100);
+				coin+=100;
+				textCoin.text="Get "+coin.ToString()+" coin";
+			});
 		}
 	}
 }

@@ -21,13 +21,14 @@ public class MenuGameOver : MonoBehaviour {
 
 	public void ClickVideo(){
 		if (ShowAdsManager.instance.CheckShowRewardAds ()) {
-			// The 100 coins are credited in the same call that requests the video. If no reward ad
-			// is available, the internet popup shows instead.
-			ShowAdsManager.instance.ShowVideoGetCoin();
-			CoinManager.instance.UpdateCoin(100);
-			textCoin.gameObject.SetActive(true);
-			coin+=100;
-			textCoin.text="you get "+coin.ToString()+" coin";
+			// The 100 coins are credited once the video is finished. If no reward ad is
+			// available, the internet popup shows instead.
+			ShowAdsManager.instance.ShowVideoGetCoin(() => {
+				CoinManager.instance.UpdateCoin(100);
+				textCoin.gameObject.SetActive(true);
+				coin+=100;
+				textCoin.text="you get "+coin.ToString()+" coin";
+			});
 		} else {
 			ShowAdsManager.instance.ShowPopupCheckInternet();
 		}	
@@ -36,6 +37,7 @@ public class MenuGameOver : MonoBehaviour {
 		btShare.gameObject.SetActive(false);
 	}
 	public void ShareSuccess(){
+		CoinManager.instance.UpdateCoin(100);
 		textCoin.gameObject.SetActive(true);
 		coin+=100;
 		textCoin.text="you get "+coin.ToString()+" coin";

@@ -41,8 +41,13 @@ public class ShowAdsManager : MonoBehaviour {
 		return CheckShowRewardAds();
 	}
 
-	public void ShowVideoGetCoin(){
-		Advertisement.Show(MyConstan.zoneUnityAdReward);
+	/// <summary>
+	/// The reward is given only when the video reports Finished.
+	/// </summary>
+	public void ShowVideoGetCoin(System.Action reward){
+		ShowOptions options = new ShowOptions();
+		options.resultCallback = result => { if (result == ShowResult.Finished) reward(); };
+		Advertisement.Show(MyConstan.zoneUnityAdReward, options);
 	}
 
 	public void ShowVideoAdGetLife(){

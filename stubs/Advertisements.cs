@@ -1,4 +1,5 @@
-// Stand-in for the Unity Ads service (UnityEngine.Advertisements): shows nothing, prints, reports Finished.
+// Stand-in for the Unity Ads service (UnityEngine.Advertisements): shows nothing, prints, reports Finished
+// (or the result a test or the host sets).
 using System;
 
 namespace UnityEngine.Advertisements
@@ -13,6 +14,7 @@ namespace UnityEngine.Advertisements
     public static class Advertisement
     {
         public static bool ready = true;
+        public static ShowResult result = ShowResult.Finished;
         public static bool isInitialized { get; private set; }
 
         public static void Initialize(string gameId, bool testMode = false)
@@ -29,7 +31,7 @@ namespace UnityEngine.Advertisements
         public static void Show(string placementId, ShowOptions options)
         {
             EngineHost.Print("Ad shown: " + (placementId ?? "default"));
-            options?.resultCallback?.Invoke(ShowResult.Finished);
+            options?.resultCallback?.Invoke(result);
         }
     }
 }

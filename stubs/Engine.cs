@@ -120,6 +120,7 @@ namespace UnityEngine
             Screen.SetResolution(1920, 1080, true);
             Application.languageOverride = null;
             Advertisement.ready = true;
+            Advertisement.result = ShowResult.Finished;
             Input.Clear();
             Input.SetAxis(0, 0);
             iTween.tweens.Clear();

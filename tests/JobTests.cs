@@ -270,7 +270,10 @@ public class JobTests : GameTest
     public void GameOverPopup()
     {
         CalmLevel(3);
-        Do("press btOverVideo");
+        Do("ads skip", "press btOverVideo");
+        Assert.Equal(0, PlayerPrefs.GetInt("coin"));
+        Assert.Null(Obj("textOverCoin"));
+        Do("ads on", "press btOverVideo");
         Assert.Equal(100, PlayerPrefs.GetInt("coin"));
         Assert.Equal("you get 100 coin", Get<Text>("textOverCoin").text);
         Do("press btOverShare");
@@ -295,7 +298,9 @@ public class JobTests : GameTest
         Assert.Equal("Get 30 coin", Get<Text>("textCompleteCoin").text);
         Assert.NotNull(Obj("rateObj"));
         Assert.Equal(Game.rateText, Get<Text>("textRateContent").text);
-        Do("press btCompleteVideo");
+        Do("ads skip", "press btCompleteVideo");
+        Assert.Equal(30, PlayerPrefs.GetInt("coin"));
+        Do("ads on", "press btCompleteVideo");
         Assert.Equal(130, PlayerPrefs.GetInt("coin"));
         Do("press btCompleteRate");
         Assert.True(Printed("OpenURL: " + MyConstan.rateLinkApp));

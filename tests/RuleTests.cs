@@ -41,16 +41,16 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void DefaultLanguageFallsBackToEnglishAndUnsetIsDerivedAgain()
+    public void DefaultLanguageFallsBackToEnglishAndAChosenFirstLanguageStays()
     {
         Application.systemLanguage = SystemLanguage.Afrikaans;
         Load("Begin");
         Assert.Equal(3, PlayerPrefs.GetInt("Language"));
-        PlayerPrefs.SetInt("Language", 0);
+        Do("press btSetLanguage", "press btLanguage0");
         Application.systemLanguage = SystemLanguage.German;
         Load("Begin");
-        Assert.Equal(5, PlayerPrefs.GetInt("Language"));
-        Assert.Equal("flag5", Get<Button>("btSetLanguage").image.sprite.name);
+        Assert.Equal(0, PlayerPrefs.GetInt("Language"));
+        Assert.Equal("flag0", Get<Button>("btSetLanguage").image.sprite.name);
     }
 
     [Fact]
@@ -203,6 +203,8 @@ public class RuleTests : GameTest
         Do("run 0.05");
         Assert.Equal(speed * 1.5f, steer.speed, 3);
         Assert.NotNull(Obj("Thunder(Clone)"));
+        Do("tap btPausePlaying", "run 6", "press btPauseContinue");
+        Assert.Equal(speed * 1.5f, steer.speed, 3);
         Do("run 5.1");
         Assert.Equal(speed, steer.speed, 3);
     }
@@ -227,8 +229,12 @@ public class RuleTests : GameTest
             pickup.position = new Vector3(5, 3, -1);
             pickups.Add(pickup.GetComponent<HoaSangScript>());
         }
+        EngineHost.Frame();
+        Assert.All(pickups, p => Assert.True(p.velocity.magnitude <= 0.401f));
         Do("run 0.05");
         Assert.Contains(pickups, p => Mathf.Abs(p.taget.x) > 1 || Mathf.Abs(p.taget.y) > 1);
+        Do("run 1");
+        Assert.Contains(pickups, p => p && p.velocity.magnitude > 1.05f);
     }
 
     [Fact]
@@ -380,6 +386,11 @@ public class RuleTests : GameTest
         Assert.True(player.isHunting);
         Assert.NotNull(Obj("bossFish"));
         Assert.False(player.fishs[1].activeSelf);
+        Do("key W");
+        Assert.False(player.fishs[2].activeSelf);
+        Do("run 12");
+        Assert.Null(Obj("bossFish"));
+        Assert.True(player.fishs[2].activeSelf);
     }
 
     [Fact]
