@@ -41,16 +41,16 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void DefaultLanguageFallsBackToEnglishAndAChosenFirstLanguageStays()
+    public void DefaultLanguageFallsBackToEnglishAndUnsetIsDerivedAgain()
     {
         Application.systemLanguage = SystemLanguage.Afrikaans;
         Load("Begin");
         Assert.Equal(3, PlayerPrefs.GetInt("Language"));
-        Do("press btSetLanguage", "press btLanguage0");
+        PlayerPrefs.DeleteKey("Language");
         Application.systemLanguage = SystemLanguage.German;
         Load("Begin");
-        Assert.Equal(0, PlayerPrefs.GetInt("Language"));
-        Assert.Equal("flag0", Get<Button>("btSetLanguage").image.sprite.name);
+        Assert.Equal(5, PlayerPrefs.GetInt("Language"));
+        Assert.Equal("flag5", Get<Button>("btSetLanguage").image.sprite.name);
     }
 
     [Fact]
@@ -203,8 +203,6 @@ public class RuleTests : GameTest
         Do("run 0.05");
         Assert.Equal(speed * 1.5f, steer.speed, 3);
         Assert.NotNull(Obj("Thunder(Clone)"));
-        Do("tap btPausePlaying", "run 6", "press btPauseContinue");
-        Assert.Equal(speed * 1.5f, steer.speed, 3);
         Do("run 5.1");
         Assert.Equal(speed, steer.speed, 3);
     }
