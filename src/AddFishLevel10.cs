@@ -108,10 +108,9 @@ public class AddFishLevel10 : MonoBehaviour {
 
 	void addFish1(float x) {
 		float y = Random.Range (-maxY, maxY);
-		float z = x;
-		Transform newObject = Instantiate(fishPrefab1) as Transform;
-		// The z of -1 is the same for every kind. The local named z holds the x coordinate.
-		newObject.position = new Vector3(z, y, -1);
+		Transform newObject = Instantiate(fishPrefab1);
+		// The z of -1 is the same for every kind.
+		newObject.position = new Vector3(x, y, -1);
 		newObject.gameObject.name = "1001";
 		newObject.gameObject.GetComponent<HealthScript> ().level = scoreFish1;
 		// The int overload gives 0 or 1, so speed is 1 or 2.
@@ -122,9 +121,8 @@ public class AddFishLevel10 : MonoBehaviour {
 
 	void addFish2(float x) {
 		float y = Random.Range (-maxY, maxY);
-		float z = x;
-		Transform newObject = Instantiate(fishPrefab2) as Transform;
-		newObject.position = new Vector3 (z, y, -1);
+		Transform newObject = Instantiate(fishPrefab2);
+		newObject.position = new Vector3 (x, y, -1);
 		newObject.gameObject.name = "1002";
 		newObject.gameObject.GetComponent<HealthScript> ().level = scoreFish2;
 		newObject.gameObject.GetComponent<FishScript> ().speed = Random.Range(0, 2) + 1;
@@ -134,9 +132,8 @@ public class AddFishLevel10 : MonoBehaviour {
 
 	void addFish3(float x) {
 		float y = Random.Range (-maxY, maxY);
-		float z = x;
-		Transform newObject = Instantiate(fishPrefab3) as Transform;
-		newObject.position = new Vector3 (z, y, -1);
+		Transform newObject = Instantiate(fishPrefab3);
+		newObject.position = new Vector3 (x, y, -1);
 		newObject.gameObject.name = "1003";
 		newObject.gameObject.GetComponent<HealthScript> ().level = scoreFish3;
 		newObject.gameObject.GetComponent<FishScript> ().maxX = maxX;
@@ -150,9 +147,8 @@ public class AddFishLevel10 : MonoBehaviour {
 
 	void addFish4(float x) {
 		float y = Random.Range (-maxY, maxY);
-		float z = x;
-		Transform newObject = Instantiate(fishPrefab4) as Transform;
-		newObject.position = new Vector3 (z, y, -1);
+		Transform newObject = Instantiate(fishPrefab4);
+		newObject.position = new Vector3 (x, y, -1);
 		newObject.gameObject.name = "1004";
 		newObject.gameObject.GetComponent<HealthScript> ().level = scoreFish4;
 		newObject.gameObject.GetComponent<FishScript> ().maxX = maxX;
@@ -162,9 +158,8 @@ public class AddFishLevel10 : MonoBehaviour {
 
 	void addFish5(float x) {
 		float y = Random.Range (-maxY, maxY);
-		float z = x;
-		Transform newObject = Instantiate(fishPrefab5) as Transform;
-		newObject.position = new Vector3 (z, y, -1);
+		Transform newObject = Instantiate(fishPrefab5);
+		newObject.position = new Vector3 (x, y, -1);
 		newObject.gameObject.name = "1005";
 		newObject.gameObject.GetComponent<HealthScript> ().level = scoreFish5;
 		newObject.gameObject.GetComponent<FishScript> ().maxX = maxX;

@@ -106,9 +106,8 @@ public class AddFishLevel14 : MonoBehaviour {
 
 	void addFish1(float x) {
 		float y = Random.Range (-maxY, maxY);
-		float z = x;
-		Transform newObject = Instantiate(fishPrefab1) as Transform;
-		newObject.position = new Vector3(z, y, -1);
+		Transform newObject = Instantiate(fishPrefab1);
+		newObject.position = new Vector3(x, y, -1);
 		newObject.gameObject.name = "1001";
 		newObject.gameObject.GetComponent<HealthScript> ().level = scoreFish1;
 		// Speed is 1 or 2, because the int Range excludes 2.
@@ -122,9 +121,8 @@ public class AddFishLevel14 : MonoBehaviour {
 
 	void addFish2(float x) {
 		float y = Random.Range (-maxY, maxY);
-		float z = x;
-		Transform newObject = Instantiate(fishPrefab2) as Transform;
-		newObject.position = new Vector3 (z, y, -1);
+		Transform newObject = Instantiate(fishPrefab2);
+		newObject.position = new Vector3 (x, y, -1);
 		newObject.gameObject.name = "1002";
 		newObject.gameObject.GetComponent<HealthScript> ().level = scoreFish2;
 		newObject.gameObject.GetComponent<FishScript> ().speed = Random.Range(0, 2) + 1;
@@ -135,9 +133,8 @@ public class AddFishLevel14 : MonoBehaviour {
 
 	void addFish3(float x) {
 		float y = Random.Range (-maxY, maxY);
-		float z = x;
-		Transform newObject = Instantiate(fishPrefab3) as Transform;
-		newObject.position = new Vector3 (z, y, -1);
+		Transform newObject = Instantiate(fishPrefab3);
+		newObject.position = new Vector3 (x, y, -1);
 		newObject.gameObject.name = "1003";
 		newObject.gameObject.GetComponent<HealthScript> ().level = scoreFish3;
 		newObject.gameObject.GetComponent<FishScript> ().maxX = maxX;
@@ -151,9 +148,8 @@ public class AddFishLevel14 : MonoBehaviour {
 
 	void addFish4(float x) {
 		float y = Random.Range (-maxY, maxY);
-		float z = x;
-		Transform newObject = Instantiate(fishPrefab4) as Transform;
-		newObject.position = new Vector3 (z, y, -1);
+		Transform newObject = Instantiate(fishPrefab4);
+		newObject.position = new Vector3 (x, y, -1);
 		newObject.gameObject.name = "1004";
 		newObject.gameObject.GetComponent<HealthScript> ().level = scoreFish4;
 		newObject.gameObject.GetComponent<FishScript> ().maxX = maxX;
@@ -164,9 +160,8 @@ public class AddFishLevel14 : MonoBehaviour {
 
 	void addFish5(float x) {
 		float y = Random.Range (-maxY, maxY);
-		float z = x;
-		Transform newObject = Instantiate(fishPrefab5) as Transform;
-		newObject.position = new Vector3 (z, y, -1);
+		Transform newObject = Instantiate(fishPrefab5);
+		newObject.position = new Vector3 (x, y, -1);
 		newObject.gameObject.name = "1005";
 		newObject.gameObject.GetComponent<HealthScript> ().level = scoreFish5;
 		newObject.gameObject.GetComponent<FishScript> ().maxX = maxX;

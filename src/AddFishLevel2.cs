@@ -89,9 +89,8 @@ public class AddFishLevel2 : MonoBehaviour {
 		// The int overload excludes 5, so y is an integer from -5 to 4 and never reaches the top
 		// row.
 		int y = UnityEngine.Random.Range (-5, 5);
-		int z = x;
-		Transform newObject = Instantiate(fishPrefab1) as Transform;
-		newObject.position = new Vector3(z, y, -1);
+		Transform newObject = Instantiate(fishPrefab1);
+		newObject.position = new Vector3(x, y, -1);
 		newObject.gameObject.name = "1001";
 		newObject.gameObject.GetComponent<HealthScript> ().level = scoreFish1;
 		// About a one-in-three chance of intelligence 0, otherwise 1.
@@ -104,9 +103,8 @@ public class AddFishLevel2 : MonoBehaviour {
 
 	void addFish2(int x) {
 		int y = UnityEngine.Random.Range (-5, 5);
-		int z = x;
-		Transform newObject = Instantiate(fishPrefab2) as Transform;
-		newObject.position = new Vector3(z, y, -1);
+		Transform newObject = Instantiate(fishPrefab2);
+		newObject.position = new Vector3(x, y, -1);
 		newObject.gameObject.name = "1002";
 		newObject.gameObject.GetComponent<HealthScript> ().level = scoreFish2;
 		if (UnityEngine.Random.Range (0, 3) == 1) {
@@ -118,9 +116,8 @@ public class AddFishLevel2 : MonoBehaviour {
 
 	void addFish3(int x) {
 		int y = UnityEngine.Random.Range (-5, 5);
-		int z = x;
-		Transform newObject = Instantiate(fishPrefab3) as Transform;
-		newObject.position = new Vector3(z, y, -1);
+		Transform newObject = Instantiate(fishPrefab3);
+		newObject.position = new Vector3(x, y, -1);
 		newObject.gameObject.name = "1003";
 		newObject.gameObject.GetComponent<HealthScript> ().level = scoreFish3;
 		// Half the time this sets intelligence 1. Otherwise the prefab's value is kept.
@@ -131,9 +128,8 @@ public class AddFishLevel2 : MonoBehaviour {
 
 	void addFish4(int x) {
 		int y = UnityEngine.Random.Range (-5, 5);
-		int z = x;
-		Transform newObject = Instantiate(fishPrefab4) as Transform;
-		newObject.position = new Vector3(z, y, -1);
+		Transform newObject = Instantiate(fishPrefab4);
+		newObject.position = new Vector3(x, y, -1);
 		newObject.gameObject.name = "1004";
 		newObject.gameObject.GetComponent<HealthScript> ().level = scoreFish4;
 		if (UnityEngine.Random.Range (0, 2) == 1) {

@@ -103,13 +103,11 @@ public class AddFishLevel3 : MonoBehaviour {
 	}
 
 	void addFish1(int x){
-		Random random=new Random();
 		// The integer overload excludes 5, so the height is a whole number from -5 to 4.
 		int randomY = Random.Range (-5, 5);
-		int randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab1);
+		var fish = Instantiate(fishPrefab1);
 		// z is fixed at -1 for every spawned fish.
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1001";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish1;
         // Speed is 1 or 2 with equal chance.
@@ -123,11 +121,9 @@ public class AddFishLevel3 : MonoBehaviour {
         }
 	}
 	void addFish2(int x){
-		Random random=new Random();
 		int randomY = Random.Range (-5, 5);
-		int randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab2);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(fishPrefab2);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1002";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish2;
         fish.gameObject.GetComponent<FishScript>().speed = Random.Range(0, 2) + 1;
@@ -138,11 +134,9 @@ public class AddFishLevel3 : MonoBehaviour {
         }
 	}
 	void addFish3(int x){
-		Random random=new Random();
 		int randomY = Random.Range (-5, 5);
-		int randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab3);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(fishPrefab3);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1003";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish3;
         // Random.Range(0, 2) equals 1 half the time, so kind 3 gets intelligence 0 more often than
@@ -154,11 +148,9 @@ public class AddFishLevel3 : MonoBehaviour {
         }
 	}
 	void addFish4(int x){
-		Random random=new Random();
 		int randomY = Random.Range (-5, 5);
-		int randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab4);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(fishPrefab4);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1004";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish4;
         if (Random.Range(0, 3) == 1) {

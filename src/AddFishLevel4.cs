@@ -90,12 +90,10 @@ public class AddFishLevel4 : MonoBehaviour {
 	}
 
 	void addFish1(int x){
-		Random random=new Random();
 		// Height is a whole number from -5 to 4, since the upper bound is excluded.
 		int randomY = Random.Range (-5, 5);
-		int randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab1);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(fishPrefab1);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1001";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish1;
         // Unlike the other levels, intelligence here is spread evenly over 0, 1, 2 and 3. The
@@ -103,32 +101,26 @@ public class AddFishLevel4 : MonoBehaviour {
         fish.gameObject.GetComponent<FishScript>().intelligence = Random.Range(0, 4);
 	}
 	void addFish2(int x){
-		Random random=new Random();
 		int randomY = Random.Range (-5, 5);
-		int randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab2);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(fishPrefab2);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1002";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish2;
         fish.gameObject.GetComponent<FishScript>().intelligence = Random.Range(0, 4);
 	}
 
 	void addGroupFish1(int x){
-		Random random=new Random();
 		int randomY = Random.Range (-5, 5);
-		int randomX = x;
-		var fish = (Transform)Instantiate(groupFishPrefab1);
+		var fish = Instantiate(groupFishPrefab1);
 		// The school's intelligence is set on GroupFishScript before the position, with the same 0
 		// to 3 range as single fish. School size and level are not set here.
 		fish.gameObject.GetComponent<GroupFishScript>().intelligence = Random.Range(0, 4);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		fish.transform.position = new Vector3(x, randomY, -1);
 	}
 	void addGroupFish2(int x){
-		Random random=new Random();
 		int randomY = Random.Range (-5, 5);
-		int randomX = x;
-		var fish = (Transform)Instantiate(groupFishPrefab2);
+		var fish = Instantiate(groupFishPrefab2);
 		fish.gameObject.GetComponent<GroupFishScript>().intelligence = Random.Range(0, 4);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		fish.transform.position = new Vector3(x, randomY, -1);
 	}
 }

@@ -90,12 +90,10 @@ public class AddFishLevel5 : MonoBehaviour {
 	}
 
 	void addFish1(int x){
-		Random random=new Random();
 		// Height is a whole number from -5 to 4, since the upper bound is excluded.
 		int randomY = Random.Range (-5, 5);
-		int randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab1);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(fishPrefab1);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1001";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish1;
         // Only kinds 1 and 2 get a random speed of 1 or 2. Kinds 3 and 4 keep the prefab's value.
@@ -108,11 +106,9 @@ public class AddFishLevel5 : MonoBehaviour {
         }
 	}
 	void addFish2(int x){
-		Random random=new Random();
 		int randomY = Random.Range (-5, 5);
-		int randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab2);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(fishPrefab2);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1002";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish2;
         fish.gameObject.GetComponent<FishScript>().speed = Random.Range(0, 2) + 1;
@@ -124,11 +120,9 @@ public class AddFishLevel5 : MonoBehaviour {
         }
 	}
 	void addFish3(int x){
-		Random random=new Random();
 		int randomY = Random.Range (-5, 5);
-		int randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab3);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(fishPrefab3);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1003";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish3;
         // One chance in three of intelligence 0; otherwise 1.
@@ -140,11 +134,9 @@ public class AddFishLevel5 : MonoBehaviour {
         }
 	}
 	void addFish4(int x){
-		Random random=new Random();
 		int randomY = Random.Range (-5, 5);
-		int randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab4);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(fishPrefab4);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1004";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish4;
         // One chance in four of intelligence 0; otherwise 1.

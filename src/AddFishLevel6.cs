@@ -99,13 +99,11 @@ public class AddFishLevel6 : MonoBehaviour {
 	}
 
 	void addFish1(float x){
-		Random random=new Random();
 		// The float overload includes both ends, so with maxY = 8 any height from -8 to 8 is
 		// possible.
 		float randomY = Random.Range (-maxY, maxY);
-		float randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab1);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(fishPrefab1);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1001";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish1;
         fish.gameObject.GetComponent<FishScript>().speed = Random.Range(0, 2) + 1;
@@ -121,11 +119,9 @@ public class AddFishLevel6 : MonoBehaviour {
         }
 	}
 	void addFish2(float x){
-		Random random=new Random();
 		float randomY = Random.Range (-maxY, maxY);
-		float randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab2);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(fishPrefab2);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1002";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish2;
         fish.gameObject.GetComponent<FishScript>().speed = Random.Range(0, 2) + 1;
@@ -138,11 +134,9 @@ public class AddFishLevel6 : MonoBehaviour {
         }
 	}
 	void addFish3(float x){
-		Random random=new Random();
 		float randomY = Random.Range (-maxY, maxY);
-		float randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab3);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(fishPrefab3);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1003";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish3;
 		fish.gameObject.GetComponent<FishScript>().maxX = maxX;
@@ -156,11 +150,9 @@ public class AddFishLevel6 : MonoBehaviour {
 
 	}
 	void addFish4(float x){
-		Random random=new Random();
 		float randomY = Random.Range (-maxY, maxY);
-		float randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab4);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(fishPrefab4);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1004";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish4;
 		fish.gameObject.GetComponent<FishScript>().maxX = maxX;

@@ -97,12 +97,10 @@ public class AddFishLevel7 : MonoBehaviour {
 	}
 
 	void addFish1(float x){
-		Random random=new Random();
 		// Float range: with maxY = 8, heights cover -8 to 8 including the ends.
 		float randomY = Random.Range (-maxY, maxY);
-		float randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab1);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(fishPrefab1);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1001";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish1;
         fish.gameObject.GetComponent<FishScript>().speed = Random.Range(0, 2) + 1;
@@ -117,11 +115,9 @@ public class AddFishLevel7 : MonoBehaviour {
         }
 	}
 	void addFish2(float x){
-		Random random=new Random();
 		float randomY = Random.Range (-maxY, maxY);
-		float randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab2);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(fishPrefab2);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1002";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish2;
         fish.gameObject.GetComponent<FishScript>().speed = Random.Range(0, 2) + 1;
@@ -135,11 +131,9 @@ public class AddFishLevel7 : MonoBehaviour {
         }
 	}
 	void addFish3(float x){
-		Random random=new Random();
 		float randomY = Random.Range (-maxY, maxY);
-		float randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab3);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(fishPrefab3);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1003";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish3;
 		fish.gameObject.GetComponent<FishScript>().maxX = maxX;
@@ -153,11 +147,9 @@ public class AddFishLevel7 : MonoBehaviour {
 
 	}
 	void addFish4(float x){
-		Random random=new Random();
 		float randomY = Random.Range (-maxY, maxY);
-		float randomX = x;
-		var fish = (Transform)Instantiate(fishPrefab4);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(fishPrefab4);
+		fish.transform.position = new Vector3(x, randomY, -1);
 		fish.gameObject.name="1004";
         fish.gameObject.GetComponent<HealthScript>().level = scoreFish4;
 		fish.gameObject.GetComponent<FishScript>().maxX = maxX;

@@ -38,8 +38,8 @@ public class AddLightScript : MonoBehaviour
                      <= GameObject.Find("lightPlayer").GetComponent<LightScript>().spotAngleMin)
             {
                 // Picks the left (-10) or right (10) side with equal chance.
-                int a = Random.Range(0, 2);
-                if (a == 0)
+                int side = Random.Range(0, 2);
+                if (side == 0)
                 {
                     addBongDen(-10);
                 }
@@ -58,18 +58,16 @@ public class AddLightScript : MonoBehaviour
     {
         // The integer Range excludes 5, so y is a whole number from -5 to 4.
         int RandomPositionY = Random.Range(-5, 5);
-        int RandomPositionX = x;
         var hoasang = Instantiate(hoasangPrefab);
-        hoasang.position = new Vector3(RandomPositionX, RandomPositionY, -1);
+        hoasang.position = new Vector3(x, RandomPositionY, -1);
         hoasang.gameObject.name = "hoasang";
     }
     void addBongDen(int x)
     {
         int RandomPositionY = Random.Range(-5, 5);
-        int RandomPositionX = x;
-        var hoasang = Instantiate(bongdenPrefab);
-        hoasang.position = new Vector3(RandomPositionX, RandomPositionY, -1);
-        hoasang.gameObject.name = "bongden";
+        var bongden = Instantiate(bongdenPrefab);
+        bongden.position = new Vector3(x, RandomPositionY, -1);
+        bongden.gameObject.name = "bongden";
     }
 
 }

@@ -61,20 +61,16 @@ public class AddgroupFishScript : MonoBehaviour {
 	}
 
 	void addGroupFish1(int x){
-		Random random=new Random();
 		// Height is a whole number from -5 to 4. Nothing besides position is set, so each school
 		// keeps its prefab settings.
 		int randomY = Random.Range (-5, 5);
-		int randomX = x;
-		var fish = (Transform)Instantiate(groupFishPrefab1);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(groupFishPrefab1);
+		fish.transform.position = new Vector3(x, randomY, -1);
 
 	}
 	void addGroupFish2(int x){
-		Random random=new Random();
 		int randomY = Random.Range (-5, 5);
-		int randomX = x;
-		var fish = (Transform)Instantiate(groupFishPrefab2);
-		fish.transform.position = new Vector3(randomX, randomY, -1);
+		var fish = Instantiate(groupFishPrefab2);
+		fish.transform.position = new Vector3(x, randomY, -1);
 	}
 }

@@ -19,7 +19,7 @@ public class GUIAspectRatioScale : MonoBehaviour {
 	/// Runs only from Start, so a later change in screen size is not picked up.
 	/// </summary>
 	void SetScale () {
-		widthHeightRatio =(float) Screen.width / (float) Screen.height;
+		widthHeightRatio =(float) Screen.width / Screen.height;
 		myTrans.localScale = new Vector3(scaleOnRatio1.x, widthHeightRatio * scaleOnRatio1.y, 1);
 	}
 }

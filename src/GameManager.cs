@@ -51,7 +51,7 @@ public class GameManager : MonoBehaviour {
 	/// This field initializer runs before the scene is ready, so SetSizeCamera reads the screen
 	/// size again.
 	/// </summary>
-	private float screenRatio = (float) Screen.width / (float) Screen.height;
+	private float screenRatio = (float) Screen.width / Screen.height;
 	/// <summary>
 	/// Reference width to height ratio at which the background scale is 1, about 16:9 (1708/960).
 	/// </summary>
@@ -89,7 +89,7 @@ public class GameManager : MonoBehaviour {
 	/// </summary>
 	IEnumerator SetSizeCamera(){
 		yield return new WaitForSeconds(0.1f);
-		screenRatio = (float) Screen.width / (float) Screen.height;
+		screenRatio = (float) Screen.width / Screen.height;
 		targetRatio = 1.7791667f;
 
 

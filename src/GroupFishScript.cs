@@ -43,7 +43,7 @@ public class GroupFishScript : MonoBehaviour {
 				GameObject.Find("Player").GetComponent<HealthScript>().scores += scoreGr;
 
 				Transform scoreFish;
-				scoreFish = (Transform) Instantiate(scoreFishPrefab);
+				scoreFish = Instantiate(scoreFishPrefab);
 				scoreFish.position = new Vector3(GameObject.Find("Player").transform.position.x, GameObject.Find("Player").transform.position.y,-2);
 				scoreFish.gameObject.GetComponent<ScoreFishScript>().scores = scoreGr;
 
@@ -62,7 +62,7 @@ public class GroupFishScript : MonoBehaviour {
 				GameObject.Find("Player").GetComponent<HealthScript>().scores += scoreGr;
 
 				Transform scoreFish1;
-				scoreFish1 = (Transform) Instantiate(scoreFishPrefab);
+				scoreFish1 = Instantiate(scoreFishPrefab);
 				scoreFish1.position = new Vector3(GameObject.Find("Player").transform.position.x, GameObject.Find("Player").transform.position.y,-2);
 				scoreFish1.gameObject.GetComponent<ScoreFishScript>().scores = scoreGr;
 
@@ -80,7 +80,7 @@ public class GroupFishScript : MonoBehaviour {
 				GameObject.Find("Player").GetComponent<HealthScript>().scores += scoreGr;
 
 				Transform scoreFish2;
-				scoreFish2 = (Transform) Instantiate(scoreFishPrefab);
+				scoreFish2 = Instantiate(scoreFishPrefab);
 				scoreFish2.position = new Vector3(GameObject.Find("Player").transform.position.x, GameObject.Find("Player").transform.position.y,-2);
 				scoreFish2.gameObject.GetComponent<ScoreFishScript>().scores = scoreGr;
 
@@ -109,9 +109,7 @@ public class GroupFishScript : MonoBehaviour {
 
 				// Each fish aims near the shared target, up to 2 units either side in x and from
 				// -1.4 to 1.25 in y.
-				Vector2 tmp = new Vector2(target.x + Random.Range(-200,200)/100f ,target.y + Random.Range(-140,125)/100f);
-
-				fish.taget = tmp;
+				fish.taget = new Vector2(target.x + Random.Range(-200,200)/100f ,target.y + Random.Range(-140,125)/100f);
 			}
 			numberFishPassTaget = 0;
 		}

@@ -218,7 +218,7 @@ public class HealthScript : MonoBehaviour {
 						// Reward is level * 10. For example, eating a level 3 fish gives 30
 						// points, and the floating score label shows the same 30.
 						healthScriptMe.scores += level * 10;
-						Transform objScoreFish = Instantiate (scoreFishPrefab) as Transform;
+						Transform objScoreFish = Instantiate (scoreFishPrefab);
 						// The score label takes the prey's x and y but a fixed z of -2.
 						objScoreFish.position = new Vector3 (transform.position.x, transform.position.y, -2);
 						ScoreFishScript scoreFish = objScoreFish.gameObject.GetComponent<ScoreFishScript>();

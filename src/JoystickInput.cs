@@ -8,7 +8,7 @@ public class JoystickInput : MonoBehaviour
 	private float h;  
 	private float v;
 
-	private float screenRatio = (float)Screen.width / (float)Screen.height; // Tỉ lệ chiều rộng/ chiều cao
+	private float screenRatio = (float)Screen.width / Screen.height; // Tỉ lệ chiều rộng/ chiều cao
 	private float targetRatio = 1.7791667f; // Tỉ lê mong muốn 
 	public float maxX;
 	public float maxY;
