@@ -200,24 +200,24 @@ public class HealthScript : MonoBehaviour {
 		// The collider named "dau" is the head child of another fish, so its parent carries that
 		// fish's HealthScript. Contacts are ignored once the game has ended.
 		if (col.gameObject.name.CompareTo("dau") == 0 && !gameManager.endGame) {
-			GameObject objectMe = (GameObject)col.gameObject.transform.parent.gameObject;
-			HealthScript healthScriptMe = objectMe.GetComponent<HealthScript> ();
+			GameObject objectOther = col.gameObject.transform.parent.gameObject;
+			HealthScript healthScriptOther = objectOther.GetComponent<HealthScript> ();
 			// A lower level means this fish is the prey. With equal or higher level this fish is
 			// the eater and only plays its eating animation (the else branch).
-			if (level < healthScriptMe.level) {
+			if (level < healthScriptOther.level) {
 				
 				// die1 makes the player's reward happen at most once per prey, even if the trigger
 				// fires again before the 0.1 s Destroy delay runs out.
-				if (objectMe.name.CompareTo ("Player") == 0 && !die1) {
+				if (objectOther.name.CompareTo ("Player") == 0 && !die1) {
 					// An isCaGai fish costs the player points instead of giving them, and is
 					// pushed back along its own motion with a force of -velocity * 20.
 					if (!isCaGai) {
 						
 						die1 = true;
-						healthScriptMe.dopmoi = true;
+						healthScriptOther.dopmoi = true;
 						// Reward is level * 10. For example, eating a level 3 fish gives 30
 						// points, and the floating score label shows the same 30.
-						healthScriptMe.scores += level * 10;
+						healthScriptOther.scores += level * 10;
 						Transform objScoreFish = Instantiate (scoreFishPrefab);
 						// The score label takes the prey's x and y but a fixed z of -2.
 						objScoreFish.position = new Vector3 (transform.position.x, transform.position.y, -2);
@@ -229,18 +229,18 @@ public class HealthScript : MonoBehaviour {
 						}
 						// Fish inside a group skip the growth check.
 						if (!this.gameObject.GetComponent<FishScript> ().inGroup) {
-							checkAddFish (healthScriptMe, objectMe);
+							checkAddFish (healthScriptOther, objectOther);
 						}
 					} else {
 						//bi dop
 						dopmoi = true;
 						// Scores can drop below zero here; nothing in this method clamps them.
-						healthScriptMe.scores -= level * 10;
+						healthScriptOther.scores -= level * 10;
 						if (PlayerPrefs.GetInt ("sound_fx") == 1) {
 							SoundEffectsHelper.Instance.MakeDopMoiCaSound ();
 						}
 						if (!this.gameObject.GetComponent<FishScript> ().inGroup) {
-							checkAddFish (healthScriptMe, objectMe);
+							checkAddFish (healthScriptOther, objectOther);
 							
 						}
 						gameObject.GetComponent<Rigidbody2D> ().AddForce (-gameObject.GetComponent<Rigidbody2D> ().velocity * 20);
@@ -267,7 +267,7 @@ public class HealthScript : MonoBehaviour {
 					}
 				} else if (!die && this.gameObject.name.CompareTo ("Player") != 0) {
 					die = true;
-					if (objectMe.name.CompareTo ("Player") == 0) {
+					if (objectOther.name.CompareTo ("Player") == 0) {
 						die1 = true;
 					}
 					//destroy fish
@@ -315,7 +315,7 @@ public class HealthScript : MonoBehaviour {
     /// share one spawner type. Levels with no case, such as 7, 8 and 15 to 18, never grow the
     /// player.
     /// </summary>
-    public void checkAddFish(HealthScript healthScriptPlayer, GameObject gameobject1){
+    public void checkAddFish(HealthScript healthScriptPlayer, GameObject objectPlayer){
         
         switch (gameManager.level) {
 		case 1:
@@ -329,14 +329,14 @@ public class HealthScript : MonoBehaviour {
                     healthScriptPlayer.level < level1.scoreFish3)
                     {
                         addSoundBienHinh();
-                        gameobject1.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f)*scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = level1.scoreFish3+1;
+                        objectPlayer.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f)*scaleWold;
+                        objectPlayer.GetComponent<HealthScript>().level = level1.scoreFish3+1;
 				    }else    if (healthScriptPlayer.scores > level1.maxScoreFishPlayer*2/3 &&
 								healthScriptPlayer.level < level1.scoreFish4 )
 					{
 						addSoundBienHinh();
-						gameobject1.transform.localScale = new Vector3 (1f, 1f, 1f) * scaleWold;
-						gameobject1.GetComponent<HealthScript> ().level = level1.scoreFish4+1;
+						objectPlayer.transform.localScale = new Vector3 (1f, 1f, 1f) * scaleWold;
+						objectPlayer.GetComponent<HealthScript> ().level = level1.scoreFish4+1;
 					}
 					break;
 		case 3:
@@ -347,14 +347,14 @@ public class HealthScript : MonoBehaviour {
                     healthScriptPlayer.level < level2.scoreFish3)
                     {
                         addSoundBienHinh();
-                        gameobject1.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f) * scaleWold;
-						gameobject1.GetComponent<HealthScript>().level = level2.scoreFish3+1;
+                        objectPlayer.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f) * scaleWold;
+						objectPlayer.GetComponent<HealthScript>().level = level2.scoreFish3+1;
 				    }else    if (healthScriptPlayer.scores > level2.maxScoreFishPlayer*2/3 &&
 								healthScriptPlayer.level < level2.scoreFish4 )    
 					{
 						addSoundBienHinh();
-						gameobject1.transform.localScale = new Vector3 (1f, 1f, 1f) * scaleWold;
-						gameobject1.GetComponent<HealthScript> ().level = level2.scoreFish4+1;
+						objectPlayer.transform.localScale = new Vector3 (1f, 1f, 1f) * scaleWold;
+						objectPlayer.GetComponent<HealthScript> ().level = level2.scoreFish4+1;
 					}
 					break;
 		case 5:
@@ -365,14 +365,14 @@ public class HealthScript : MonoBehaviour {
                     healthScriptPlayer.level < level3.scoreFish3)
 					{
 						addSoundBienHinh();
-						gameobject1.transform.localScale = new Vector3 (0.7f, 0.7f, 0.7f) * scaleWold;
-						gameobject1.GetComponent<HealthScript> ().level = level3.scoreFish3+1;
+						objectPlayer.transform.localScale = new Vector3 (0.7f, 0.7f, 0.7f) * scaleWold;
+						objectPlayer.GetComponent<HealthScript> ().level = level3.scoreFish3+1;
 				    }else    if (healthScriptPlayer.scores > level3.maxScoreFishPlayer*2/3 &&
 								healthScriptPlayer.level < level3.scoreFish4 )    
 					{
 						addSoundBienHinh();
-						gameobject1.transform.localScale = new Vector3 (1f, 1f, 1f) * scaleWold;
-						gameobject1.GetComponent<HealthScript> ().level = level3.scoreFish4+1;
+						objectPlayer.transform.localScale = new Vector3 (1f, 1f, 1f) * scaleWold;
+						objectPlayer.GetComponent<HealthScript> ().level = level3.scoreFish4+1;
 					}
 					break;
 		case 9:
@@ -383,14 +383,14 @@ public class HealthScript : MonoBehaviour {
                     healthScriptPlayer.level < level5.scoreFish3)
 					{
 						addSoundBienHinh();
-						gameobject1.transform.localScale = new Vector3 (0.7f, 0.7f, 0.7f) * scaleWold;
-						gameobject1.GetComponent<HealthScript> ().level = level5.scoreFish3+1;
+						objectPlayer.transform.localScale = new Vector3 (0.7f, 0.7f, 0.7f) * scaleWold;
+						objectPlayer.GetComponent<HealthScript> ().level = level5.scoreFish3+1;
 				    }else    if (healthScriptPlayer.scores > level5.maxScoreFishPlayer*2/3 &&
 								healthScriptPlayer.level < level5.scoreFish4 )    
 					{
 						addSoundBienHinh();
-						gameobject1.transform.localScale = new Vector3 (1f, 1f, 1f) * scaleWold;
-						gameobject1.GetComponent<HealthScript> ().level = level5.scoreFish4+1;
+						objectPlayer.transform.localScale = new Vector3 (1f, 1f, 1f) * scaleWold;
+						objectPlayer.GetComponent<HealthScript> ().level = level5.scoreFish4+1;
 					}
 					break;
 		case 11:
@@ -401,14 +401,14 @@ public class HealthScript : MonoBehaviour {
                     healthScriptPlayer.level < level6.scoreFish3)
 					{
 						addSoundBienHinh();
-						gameobject1.transform.localScale = new Vector3 (0.7f, 0.7f, 0.7f) * scaleWold;
-						gameobject1.GetComponent<HealthScript> ().level = level6.scoreFish3+1;
+						objectPlayer.transform.localScale = new Vector3 (0.7f, 0.7f, 0.7f) * scaleWold;
+						objectPlayer.GetComponent<HealthScript> ().level = level6.scoreFish3+1;
 				    }else    if (healthScriptPlayer.scores > level6.maxScoreFishPlayer*2/3 &&
 								healthScriptPlayer.level < level6.scoreFish4 )    
 					{
 						addSoundBienHinh();
-						gameobject1.transform.localScale = new Vector3 (1f, 1f, 1f) * scaleWold;
-						gameobject1.GetComponent<HealthScript> ().level = level6.scoreFish4+1;
+						objectPlayer.transform.localScale = new Vector3 (1f, 1f, 1f) * scaleWold;
+						objectPlayer.GetComponent<HealthScript> ().level = level6.scoreFish4+1;
 					}
 					break;
 		case 13:
@@ -419,14 +419,14 @@ public class HealthScript : MonoBehaviour {
                     healthScriptPlayer.level < level7.scoreFish3)
 					{
 						addSoundBienHinh();
-						gameobject1.transform.localScale = new Vector3 (0.7f, 0.7f, 0.7f) * scaleWold;
-						gameobject1.GetComponent<HealthScript> ().level = level7.scoreFish3+1;
+						objectPlayer.transform.localScale = new Vector3 (0.7f, 0.7f, 0.7f) * scaleWold;
+						objectPlayer.GetComponent<HealthScript> ().level = level7.scoreFish3+1;
 				    }else    if (healthScriptPlayer.scores > level7.maxScoreFishPlayer*2/3 &&
 								healthScriptPlayer.level < level7.scoreFish4 )    
 					{
 						addSoundBienHinh();
-						gameobject1.transform.localScale = new Vector3 (1f, 1f, 1f) * scaleWold;
-						gameobject1.GetComponent<HealthScript> ().level = level7.scoreFish4+1;
+						objectPlayer.transform.localScale = new Vector3 (1f, 1f, 1f) * scaleWold;
+						objectPlayer.GetComponent<HealthScript> ().level = level7.scoreFish4+1;
 					}
 					break;
 		//new code maps
@@ -436,13 +436,13 @@ public class HealthScript : MonoBehaviour {
 			if (healthScriptPlayer.scores > level19.maxScoreFishPlayer / 3 &&
 				healthScriptPlayer.level < level19.scoreFish3) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.7f, 0.7f, 0.7f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level19.scoreFish3+1;
+				objectPlayer.transform.localScale = new Vector3 (0.7f, 0.7f, 0.7f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level19.scoreFish3+1;
 			} else    if (healthScriptPlayer.scores > level19.maxScoreFishPlayer * 2 / 3 &&
 				healthScriptPlayer.level < level19.scoreFish4) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (1f, 1f, 1f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level19.scoreFish4+1;
+				objectPlayer.transform.localScale = new Vector3 (1f, 1f, 1f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level19.scoreFish4+1;
 			}
 			break;
 		case 21:
@@ -451,13 +451,13 @@ public class HealthScript : MonoBehaviour {
 			if (healthScriptPlayer.scores > level21.maxScoreFishPlayer / 3 &&
 				healthScriptPlayer.level < level21.scoreFish3) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.7f, 0.7f, 0.7f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level21.scoreFish3+1;
+				objectPlayer.transform.localScale = new Vector3 (0.7f, 0.7f, 0.7f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level21.scoreFish3+1;
 			} else    if (healthScriptPlayer.scores > level21.maxScoreFishPlayer * 2 / 3 &&
 				healthScriptPlayer.level < level21.scoreFish4) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (1f, 1f, 1f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level21.scoreFish4+1;
+				objectPlayer.transform.localScale = new Vector3 (1f, 1f, 1f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level21.scoreFish4+1;
 			}
 			break;
 		case 23:
@@ -466,13 +466,13 @@ public class HealthScript : MonoBehaviour {
 			if (healthScriptPlayer.scores > level23.maxScoreFishPlayer / 3 &&
 				healthScriptPlayer.level < level23.scoreFish3) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.57f, 0.57f, 0.57f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level23.scoreFish3+1;
+				objectPlayer.transform.localScale = new Vector3 (0.57f, 0.57f, 0.57f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level23.scoreFish3+1;
 			} else    if (healthScriptPlayer.scores > level23.maxScoreFishPlayer * 2 / 3 &&
 				healthScriptPlayer.level < level23.scoreFish4) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.8f, 0.8f, 0.8f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level23.scoreFish4+1;
+				objectPlayer.transform.localScale = new Vector3 (0.8f, 0.8f, 0.8f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level23.scoreFish4+1;
 			}
 			break;
 		case 25:
@@ -481,13 +481,13 @@ public class HealthScript : MonoBehaviour {
 			if (healthScriptPlayer.scores > level25.maxScoreFishPlayer / 3 &&
 				healthScriptPlayer.level < level25.scoreFish3) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.6f, 0.6f, 0.6f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level25.scoreFish3+1;
+				objectPlayer.transform.localScale = new Vector3 (0.6f, 0.6f, 0.6f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level25.scoreFish3+1;
 			} else    if (healthScriptPlayer.scores > level25.maxScoreFishPlayer * 2 / 3 &&
 				healthScriptPlayer.level < level25.scoreFish4) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.8f, 0.8f, 0.8f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level25.scoreFish4+1;
+				objectPlayer.transform.localScale = new Vector3 (0.8f, 0.8f, 0.8f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level25.scoreFish4+1;
 			}
 			break;
 		case 27:
@@ -496,13 +496,13 @@ public class HealthScript : MonoBehaviour {
 			if (healthScriptPlayer.scores > level27.maxScoreFishPlayer / 3 &&
 				healthScriptPlayer.level < level27.scoreFish3) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.57f, 0.57f, 0.57f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level27.scoreFish3+1;
+				objectPlayer.transform.localScale = new Vector3 (0.57f, 0.57f, 0.57f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level27.scoreFish3+1;
 			} else    if (healthScriptPlayer.scores > level27.maxScoreFishPlayer * 2 / 3 &&
 				healthScriptPlayer.level < level27.scoreFish4) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.8f, 0.8f, 0.8f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level27.scoreFish4+1;
+				objectPlayer.transform.localScale = new Vector3 (0.8f, 0.8f, 0.8f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level27.scoreFish4+1;
 			}
 			break;
 		case 29:
@@ -511,13 +511,13 @@ public class HealthScript : MonoBehaviour {
 			if (healthScriptPlayer.scores > level29.maxScoreFishPlayer / 3 &&
 				healthScriptPlayer.level < level29.scoreFish3) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.57f, 0.57f, 0.57f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level29.scoreFish3+1;
+				objectPlayer.transform.localScale = new Vector3 (0.57f, 0.57f, 0.57f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level29.scoreFish3+1;
 			} else    if (healthScriptPlayer.scores > level29.maxScoreFishPlayer * 2 / 3 &&
 				healthScriptPlayer.level < level29.scoreFish4) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.8f, 0.8f, 0.8f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level29.scoreFish4+1;
+				objectPlayer.transform.localScale = new Vector3 (0.8f, 0.8f, 0.8f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level29.scoreFish4+1;
 			}
 			break;
 		case 31:
@@ -526,13 +526,13 @@ public class HealthScript : MonoBehaviour {
 			if (healthScriptPlayer.scores > level31.maxScoreFishPlayer / 3 &&
 				healthScriptPlayer.level < level31.scoreFish3) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.5f, 0.5f, 0.5f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level31.scoreFish3+1;
+				objectPlayer.transform.localScale = new Vector3 (0.5f, 0.5f, 0.5f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level31.scoreFish3+1;
 			} else    if (healthScriptPlayer.scores > level31.maxScoreFishPlayer * 2 / 3 &&
 				healthScriptPlayer.level < level31.scoreFish4) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.75f, 0.75f, 0.75f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level31.scoreFish4+1;
+				objectPlayer.transform.localScale = new Vector3 (0.75f, 0.75f, 0.75f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level31.scoreFish4+1;
 			}
 			break;
 		case 33:
@@ -541,13 +541,13 @@ public class HealthScript : MonoBehaviour {
 			if (healthScriptPlayer.scores > level33.maxScoreFishPlayer / 3 &&
 				healthScriptPlayer.level < level33.scoreFish3) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.5f, 0.5f, 0.5f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level33.scoreFish3+1;
+				objectPlayer.transform.localScale = new Vector3 (0.5f, 0.5f, 0.5f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level33.scoreFish3+1;
 			} else    if (healthScriptPlayer.scores > level33.maxScoreFishPlayer * 2 / 3 &&
 				healthScriptPlayer.level < level33.scoreFish4) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.75f, 0.75f, 0.75f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level33.scoreFish4+1;
+				objectPlayer.transform.localScale = new Vector3 (0.75f, 0.75f, 0.75f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level33.scoreFish4+1;
 			}
 			break;
 		case 35:
@@ -556,13 +556,13 @@ public class HealthScript : MonoBehaviour {
 			if (healthScriptPlayer.scores > level35.maxScoreFishPlayer / 3 &&
 				healthScriptPlayer.level < level35.scoreFish3) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.57f, 0.57f, 0.57f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level35.scoreFish3+1;
+				objectPlayer.transform.localScale = new Vector3 (0.57f, 0.57f, 0.57f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level35.scoreFish3+1;
 			} else    if (healthScriptPlayer.scores > level35.maxScoreFishPlayer * 2 / 3 &&
 				healthScriptPlayer.level < level35.scoreFish4) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.84f, 0.84f, 0.84f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level35.scoreFish4+1;
+				objectPlayer.transform.localScale = new Vector3 (0.84f, 0.84f, 0.84f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level35.scoreFish4+1;
 			}
 			break;
 		case 37:
@@ -571,13 +571,13 @@ public class HealthScript : MonoBehaviour {
 			if (healthScriptPlayer.scores > level37.maxScoreFishPlayer / 3 &&
 				healthScriptPlayer.level < level37.scoreFish3) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.57f, 0.57f, 0.57f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level37.scoreFish3+1;
+				objectPlayer.transform.localScale = new Vector3 (0.57f, 0.57f, 0.57f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level37.scoreFish3+1;
 			} else    if (healthScriptPlayer.scores > level37.maxScoreFishPlayer * 2 / 3 &&
 				healthScriptPlayer.level < level37.scoreFish4) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.84f, 0.84f, 0.84f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level37.scoreFish4+1;
+				objectPlayer.transform.localScale = new Vector3 (0.84f, 0.84f, 0.84f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level37.scoreFish4+1;
 			}
 			break;
 		case 39:
@@ -586,13 +586,13 @@ public class HealthScript : MonoBehaviour {
 			if (healthScriptPlayer.scores > level39.maxScoreFishPlayer / 3 &&
 				healthScriptPlayer.level < level39.scoreFish3) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.57f, 0.57f, 0.57f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level39.scoreFish3+1;
+				objectPlayer.transform.localScale = new Vector3 (0.57f, 0.57f, 0.57f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level39.scoreFish3+1;
 			} else    if (healthScriptPlayer.scores > level39.maxScoreFishPlayer * 2 / 3 &&
 				healthScriptPlayer.level < level39.scoreFish4) {
 				addSoundBienHinh ();
-				gameobject1.transform.localScale = new Vector3 (0.84f, 0.84f, 0.84f) * scaleWold;
-				gameobject1.GetComponent<HealthScript> ().level = level39.scoreFish4+1;
+				objectPlayer.transform.localScale = new Vector3 (0.84f, 0.84f, 0.84f) * scaleWold;
+				objectPlayer.GetComponent<HealthScript> ().level = level39.scoreFish4+1;
 			}
 			break;
 		default:
