@@ -131,7 +131,6 @@ public class Fish : MonoBehaviour
     /// </summary>
     private bool CheckParamInAnim(string paramName)
     {
-        var Anyout = false;
         foreach (AnimatorControllerParameter par in anim.parameters)
         {
             if (par.name.CompareTo(paramName) == 0)
@@ -140,7 +139,7 @@ public class Fish : MonoBehaviour
             }
         }
 
-        return Anyout;
+        return false;
     }
 
     private void OnTriggerEnter2D(Collider2D col)

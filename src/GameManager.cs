@@ -264,8 +264,7 @@ public class GameManager : MonoBehaviour {
 			//choi xong thi cong xu
 			if(GameObject.Find("Player") && !endGame){
 				// The saved total gains this round's score here, once.
-				int tmpScore = GameObject.Find("Player").GetComponent<HealthScript>().scores + PlayerPrefs.GetInt("Score");
-				PlayerPrefs.SetInt("Score", tmpScore);
+				PlayerPrefs.SetInt("Score", GameObject.Find("Player").GetComponent<HealthScript>().scores + PlayerPrefs.GetInt("Score"));
 			}
 
 			// The level goes up only when the player wins their highest unlocked level; replaying
@@ -300,8 +299,7 @@ public class GameManager : MonoBehaviour {
 
 				//choi xong thi cong xu
 				if(GameObject.Find("Player") && !endGame){
-					int tmpScore = GameObject.Find("Player").GetComponent<HealthScript>().scores + PlayerPrefs.GetInt("Score");
-					PlayerPrefs.SetInt("Score", tmpScore);
+					PlayerPrefs.SetInt("Score", GameObject.Find("Player").GetComponent<HealthScript>().scores + PlayerPrefs.GetInt("Score"));
 				}
 
 				if(PlayerPrefs.GetInt("level") < maxLevel && !upLevel && PlayerPrefs.GetInt("level") == level){
@@ -328,8 +326,7 @@ public class GameManager : MonoBehaviour {
 
 				//choi xong thi cong xu
 				if(GameObject.Find("Player") && !endGame){
-					int tmpScore = GameObject.Find("Player").GetComponent<HealthScript>().scores + PlayerPrefs.GetInt("Score");
-					PlayerPrefs.SetInt("Score", tmpScore);
+					PlayerPrefs.SetInt("Score", GameObject.Find("Player").GetComponent<HealthScript>().scores + PlayerPrefs.GetInt("Score"));
 				}
 
 				if(PlayerPrefs.GetInt("level") < maxLevel && !upLevel && PlayerPrefs.GetInt("level") == level){
@@ -377,17 +374,9 @@ public class GameManager : MonoBehaviour {
 
 
 	/// <summary>
-	/// Works out the new total; Check has already saved the round score, so nothing is added here.
+	/// Check has already saved the round score, so nothing is added here.
 	/// </summary>
 	void SetScoreEndGame(){
-		int level = PlayerPrefs.GetInt("level");
-		int currentScores = PlayerPrefs.GetInt("Score");
-
-		int totalScores = currentScores+GameObject.Find("Player").GetComponent<HealthScript>().scores;
-
-
-
-
 	}
 
 

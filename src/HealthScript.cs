@@ -69,7 +69,6 @@ public class HealthScript : MonoBehaviour {
     /// </summary>
     bool CheckParamInAnim(string paramName)
     {
-        bool result = false;
         AnimatorControllerParameter parm;
         for (int i = 0; i < anim.parameters.Length;i++ )
         {
@@ -79,7 +78,7 @@ public class HealthScript : MonoBehaviour {
                 return true;
             }
         }
-        return result;
+        return false;
     }
     IEnumerator WaitTimeLifeDelay1(float time)
     {

@@ -19,9 +19,9 @@ public class JoystickInput : MonoBehaviour
 	{
 		// Only the x bounds scale with the screen ratio against targetRatio. A screen 10% narrower
 		// than the target shrinks maxX and minX by 10%. The y bounds stay as set.
-		float temp=screenRatio/targetRatio;
-		maxX=temp*maxX;
-		minX=temp*minX;
+		float scale=screenRatio/targetRatio;
+		maxX=scale*maxX;
+		minX=scale*minX;
 		myTransform = transform;
 	}
 	void Update () {  

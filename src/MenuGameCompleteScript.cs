@@ -67,8 +67,7 @@ public class MenuGameCompleteScript : MonoBehaviour {
 	private void loadLevel(){
 		// The next scene is "Level" plus the current level + 1, e.g. level 5 loads "Level6".
 		int number=GameObject.Find("Scripts").GetComponent<GameManager>().level+1;
-		string a=number.ToString();
-		string levelName="Level"+a;
+		string levelName="Level"+number;
 		Application.LoadLevel(levelName);
 	}
 	public void ClickRateNow(){

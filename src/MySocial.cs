@@ -194,7 +194,6 @@ public class MySocial : MonoBehaviour
         if (unityScript)
         {
             level = unityScript.GetComponent<GameManager>().level + 1;
-            string strLv = level.ToString();
             Caption = "Big fish eat small fish : https://play.google.com/store/apps/details?id=com.velneto.FeedAndGrowFish";
         }
         else
@@ -215,7 +214,6 @@ public class MySocial : MonoBehaviour
         tex.Apply();
 
         int level = GameObject.Find("Scripts").GetComponent<GameManager>().level + 1;
-        string strLv = level.ToString();
         string Caption = languageManager.GetTextValue("textShareSocial") + "https://play.google.com/store/apps/details?id=com.velneto.FeedAndGrowFish";
         Destroy(tex);
     }
