@@ -53,7 +53,7 @@ public class FishPlayerControler : MonoBehaviour
     {
         // A tutorial count below 4 keeps the player in tutorial state, and in that state AddFish
         // spawns nothing.
-        if (PlayerPrefs.GetInt("TutorialNumber" )< 4)
+        if (PlayerPrefs.GetInt("TutorialNumber" )< MyConstan.numberShowTutorial)
         {
             state = StateFishPlayer.TUTORIAL;
         }

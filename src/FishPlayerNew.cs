@@ -73,7 +73,7 @@ public class FishPlayerNew : MonoBehaviour
             Vector3 Object_Pos = Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x,touch.position.y));
             if (touch.phase == TouchPhase.Began)
             {
-                if (PlayerPrefs.GetInt("typeControler") == 1)
+                if (PlayerPrefs.GetInt("typeControler") == MyConstan.Value_TypeController_Touch)
                 {
                     joyStick.SetActive(false);
                 }
@@ -97,7 +97,7 @@ public class FishPlayerNew : MonoBehaviour
             if (touch.phase == TouchPhase.Canceled)
             {
                 deriction = Vector2.zero;
-                if (PlayerPrefs.GetInt("typeControler") != 1)
+                if (PlayerPrefs.GetInt("typeControler") != MyConstan.Value_TypeController_Touch)
                 {
 
                 }
@@ -106,7 +106,7 @@ public class FishPlayerNew : MonoBehaviour
             if (touch.phase == TouchPhase.Ended)
             {
                 deriction = Vector2.zero;
-                if (PlayerPrefs.GetInt("typeControler") != 1)
+                if (PlayerPrefs.GetInt("typeControler") != MyConstan.Value_TypeController_Touch)
                 {
                 }
             }
@@ -141,7 +141,7 @@ public class FishPlayerNew : MonoBehaviour
             stopMoveTouch = true;
 
         }
-        if (PlayerPrefs.GetInt("typeControler") == 1 && !gameManager.endGame)
+        if (PlayerPrefs.GetInt("typeControler") == MyConstan.Value_TypeController_Touch && !gameManager.endGame)
         {
             if (gameObject.GetComponent<FishPlayerScript>().quayDau)
             {

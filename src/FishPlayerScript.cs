@@ -78,7 +78,7 @@ public class FishPlayerScript : MonoBehaviour
 
             // In mode 1 the marker shows the target. In any other mode it is parked at (1000,
             // 1000).
-            if (PlayerPrefs.GetInt("typeControler") == 1)
+            if (PlayerPrefs.GetInt("typeControler") == MyConstan.Value_TypeController_Touch)
             {
                 if (touchPointTransform)
                 {
@@ -97,7 +97,7 @@ public class FishPlayerScript : MonoBehaviour
             Vector3 Object_Pos = Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x,touch.position.y));
             if (touch.phase == TouchPhase.Began)
             {
-                if (PlayerPrefs.GetInt("typeControler") == 1)
+                if (PlayerPrefs.GetInt("typeControler") == MyConstan.Value_TypeController_Touch)
                 {
                     joyStick.SetActive(false);
                 }
@@ -109,18 +109,18 @@ public class FishPlayerScript : MonoBehaviour
                 deriction = new Vector2(Object_Pos.x - transform.position.x, Object_Pos.y - transform.position.y);
                 deriction.Normalize();
             }
-            if (touch.phase == TouchPhase.Stationary && PlayerPrefs.GetInt("typeControler") != 1)
+            if (touch.phase == TouchPhase.Stationary && PlayerPrefs.GetInt("typeControler") != MyConstan.Value_TypeController_Touch)
             {
             }
             if (touch.phase == TouchPhase.Canceled)
             {
-                if (PlayerPrefs.GetInt("typeControler") != 1)
+                if (PlayerPrefs.GetInt("typeControler") != MyConstan.Value_TypeController_Touch)
                 {
 
                 }
 
             }
-            if (touch.phase == TouchPhase.Ended && PlayerPrefs.GetInt("typeControler") != 1)
+            if (touch.phase == TouchPhase.Ended && PlayerPrefs.GetInt("typeControler") != MyConstan.Value_TypeController_Touch)
             {
             }
         }
@@ -157,7 +157,7 @@ public class FishPlayerScript : MonoBehaviour
             stopMoveTouch = true;
 
         }
-        if (PlayerPrefs.GetInt("typeControler") == 1 && !gameManager.endGame && !stopMove && !stopMoveTouch)
+        if (PlayerPrefs.GetInt("typeControler") == MyConstan.Value_TypeController_Touch && !gameManager.endGame && !stopMove && !stopMoveTouch)
         {
             if (gameObject.GetComponent<FishPlayerScript>().quayDau)
             {

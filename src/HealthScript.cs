@@ -55,7 +55,7 @@ public class HealthScript : MonoBehaviour {
         {
             // Only the player gets lives; other fish keep the value set in the inspector.
             lifes = 3;
-			if (PlayerPrefs.GetInt("sound_fx") == 1)
+			if (PlayerPrefs.GetInt("sound_fx") == MyConstan.Value_sound_fx_on)
 			{
 				
 				SoundEffectsHelper.Instance.MakeThaCaXuongNuocSound();
@@ -223,7 +223,7 @@ public class HealthScript : MonoBehaviour {
 						ScoreFishScript scoreFish = objScoreFish.gameObject.GetComponent<ScoreFishScript>();
 						scoreFish.scores = level * 10;
 
-						if (PlayerPrefs.GetInt ("sound_fx") == 1) {
+						if (PlayerPrefs.GetInt ("sound_fx") == MyConstan.Value_sound_fx_on) {
 							SoundEffectsHelper.Instance.MakeDopMoiCaSound ();
 						}
 						// Fish inside a group skip the growth check.
@@ -235,7 +235,7 @@ public class HealthScript : MonoBehaviour {
 						dopmoi = true;
 						// Scores can drop below zero here; nothing in this method clamps them.
 						healthScriptOther.scores -= level * 10;
-						if (PlayerPrefs.GetInt ("sound_fx") == 1) {
+						if (PlayerPrefs.GetInt ("sound_fx") == MyConstan.Value_sound_fx_on) {
 							SoundEffectsHelper.Instance.MakeDopMoiCaSound ();
 						}
 						if (!this.gameObject.GetComponent<FishScript> ().inGroup) {
@@ -261,7 +261,7 @@ public class HealthScript : MonoBehaviour {
 					timeLifeDelayNow = timeLifeDelay;
 					// Drops the score back to the start of its growth tier.
 					checkBiDop ();
-					if (PlayerPrefs.GetInt ("sound_fx") == 1) {
+					if (PlayerPrefs.GetInt ("sound_fx") == MyConstan.Value_sound_fx_on) {
 						SoundEffectsHelper.Instance.MakeBiDopSound ();
 					}
 				} else if (!die && this.gameObject.name.CompareTo ("Player") != 0) {
@@ -295,7 +295,7 @@ public class HealthScript : MonoBehaviour {
 			timeLifeDelayNow = timeLifeDelay;
 			checkBiDop();
 			//SoundEffects
-			if (PlayerPrefs.GetInt("sound_fx")==1)
+			if (PlayerPrefs.GetInt("sound_fx")==MyConstan.Value_sound_fx_on)
 			{
 				SoundEffectsHelper.Instance.MakeBiDopSound();
 			}
@@ -898,7 +898,7 @@ public class HealthScript : MonoBehaviour {
 		popUpScore.timeDelay = 3;   
 		popUpScore.levelFish++;
 		popUpScore.show();		
-		if (PlayerPrefs.GetInt("sound_fx")==1)
+		if (PlayerPrefs.GetInt("sound_fx")==MyConstan.Value_sound_fx_on)
 		{
 			SoundEffectsHelper.Instance.MakeBienHinhSound();
 		}

@@ -46,7 +46,7 @@ public class ItemSpeedScript : MonoBehaviour {
 					playerScript.isUpSpeed=true;
 					playerScript.timeUpSpeed=5;
 				}
-				if(PlayerPrefs.GetInt("sound_fx")==1){
+				if(PlayerPrefs.GetInt("sound_fx")==MyConstan.Value_sound_fx_on){
 					SoundEffectsHelper.Instance.MakeEatItemUpSpeedSound();
 				}
 				AddThunder();

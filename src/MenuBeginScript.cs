@@ -15,13 +15,13 @@ public class MenuBeginScript : MonoBehaviour {
 		// GetInt returns 0 for a missing key, so 0 counts as "never set" and becomes 1. A setting
 		// stored as 0 would be reset to 1 on the next Start.
 		if(PlayerPrefs.GetInt("typeControler")==0) {
-			PlayerPrefs.SetInt("typeControler",1);
+			PlayerPrefs.SetInt("typeControler",MyConstan.Value_TypeController_Touch);
 		}
 		if(PlayerPrefs.GetInt("music_bg")==0) {
-			PlayerPrefs.SetInt("music_bg",1);
+			PlayerPrefs.SetInt("music_bg",MyConstan.Value_music_bg_on);
 		}
 		if(PlayerPrefs.GetInt("sound_fx")==0) {
-			PlayerPrefs.SetInt("sound_fx",1);
+			PlayerPrefs.SetInt("sound_fx",MyConstan.Value_sound_fx_on);
 		}
 		btSetLanguage.onClick.AddListener(ClickBtSetLanguage);
 		btCloseLanguage.onClick.AddListener(ClickCloseSetLanguage);

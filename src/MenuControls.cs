@@ -45,17 +45,17 @@ public class MenuControls : MonoBehaviour {
 	private void SetSelectButton(){
 		// typeControler values are 1 touch, 2 sensor and 3 gamepad. Only the matching button is
 		// green.
-		if(PlayerPrefs.GetInt("typeControler")==2){
+		if(PlayerPrefs.GetInt("typeControler")==MyConstan.Value_TypeController_Sensor){
 			btSensor.image.color=selectColor;
 			btGamePad.image.color=notSelectColor;
 			btTouch.image.color=notSelectColor;
 		}
-		if(PlayerPrefs.GetInt("typeControler")==3){
+		if(PlayerPrefs.GetInt("typeControler")==MyConstan.Value_TypeController_GamePad){
 			btGamePad.image.color=selectColor;
 			btSensor.image.color=notSelectColor;
 			btTouch.image.color=notSelectColor;
 		}
-		if(PlayerPrefs.GetInt("typeControler")==1){
+		if(PlayerPrefs.GetInt("typeControler")==MyConstan.Value_TypeController_Touch){
 			btTouch.image.color=selectColor;
 			btGamePad.image.color=notSelectColor;
 			btSensor.image.color=notSelectColor;
@@ -79,7 +79,7 @@ public class MenuControls : MonoBehaviour {
 		}
 		// The joystick is visible only in gamepad mode (3). Its visibility is refreshed on every
 		// toggle.
-		if(PlayerPrefs.GetInt("typeControler")==3){
+		if(PlayerPrefs.GetInt("typeControler")==MyConstan.Value_TypeController_GamePad){
 			GameObject.Find("Player").GetComponent<FishJoystick>().joystick.gameObject.SetActive(true);
 		}else{
 			GameObject.Find("Player").GetComponent<FishJoystick>().joystick.gameObject.SetActive(false);
@@ -87,17 +87,17 @@ public class MenuControls : MonoBehaviour {
 	}
 	public void ClickSensor(){
 		// Choosing a control saves it and toggles the panel closed, which resumes time.
-		PlayerPrefs.SetInt("typeControler",2);
+		PlayerPrefs.SetInt("typeControler",MyConstan.Value_TypeController_Sensor);
 		SetSelectButton();
 		ShowHide();
 	}
 	public void ClickGamePad(){
-		PlayerPrefs.SetInt("typeControler",3);
+		PlayerPrefs.SetInt("typeControler",MyConstan.Value_TypeController_GamePad);
 		SetSelectButton();
 		ShowHide();
 	}
 	public void ClickTouch(){
-		PlayerPrefs.SetInt("typeControler",1);
+		PlayerPrefs.SetInt("typeControler",MyConstan.Value_TypeController_Touch);
 		SetSelectButton();
 		ShowHide();
 	}

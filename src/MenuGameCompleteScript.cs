@@ -107,15 +107,15 @@ public class MenuGameCompleteScript : MonoBehaviour {
 	}
 	public void ShareSuccess(){
 		// Adds 100 to both the shown total and the stored coins.
-		coin+=100;
-		CoinManager.instance.UpdateCoin(100);
+		coin+=MyConstan.Coin_ShareSuccess;
+		CoinManager.instance.UpdateCoin(MyConstan.Coin_ShareSuccess);
 		textCoin.text="Get "+coin.ToString()+" coin";
 	}
 	public void ShowVideoRewardSuccess(){
 		if (ShowAdsManager.instance.CheckShowRewardAds ()) {
 			ShowAdsManager.instance.ShowVideoGetCoin(() => {
-				CoinManager.instance.UpdateCoin(100);
-				coin+=100;
+				CoinManager.instance.UpdateCoin(MyConstan.Coin_Video);
+				coin+=MyConstan.Coin_Video;
 				textCoin.text="Get "+coin.ToString()+" coin";
 			});
 		}

@@ -24,9 +24,9 @@ public class MenuGameOver : MonoBehaviour {
 			// The 100 coins are credited once the video is finished. If no reward ad is
 			// available, the internet popup shows instead.
 			ShowAdsManager.instance.ShowVideoGetCoin(() => {
-				CoinManager.instance.UpdateCoin(100);
+				CoinManager.instance.UpdateCoin(MyConstan.Coin_Video);
 				textCoin.gameObject.SetActive(true);
-				coin+=100;
+				coin+=MyConstan.Coin_Video;
 				textCoin.text="you get "+coin.ToString()+" coin";
 			});
 		} else {
@@ -37,9 +37,9 @@ public class MenuGameOver : MonoBehaviour {
 		btShare.gameObject.SetActive(false);
 	}
 	public void ShareSuccess(){
-		CoinManager.instance.UpdateCoin(100);
+		CoinManager.instance.UpdateCoin(MyConstan.Coin_ShareSuccess);
 		textCoin.gameObject.SetActive(true);
-		coin+=100;
+		coin+=MyConstan.Coin_ShareSuccess;
 		textCoin.text="you get "+coin.ToString()+" coin";
 	}
 	public void ClickYes(){

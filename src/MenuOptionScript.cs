@@ -130,8 +130,7 @@ public class MenuOptionScript : MonoBehaviour {
 			SetImage (btSensor, closeSprite);
 		}
 
-		// Uses the literal key and value 1, which match Key_Music_Bg and Value_music_bg_on.
-		if (PlayerPrefs.GetInt("music_bg") == 1) {
+        if (PlayerPrefs.GetInt(MyConstan.Key_Music_Bg) == MyConstan.Value_music_bg_on) {
 			SetImage (btMusicBg, openSprite);
 		} else {
 			SetImage (btMusicBg, closeSprite);
